@@ -1,0 +1,19 @@
+using UnityEngine;
+
+//Component to make an object orbit around the origin
+public partial class orbitScript : MonoBehaviour
+{
+    void Start()
+    {
+        speed = -24;
+    }
+    void Update()
+    {
+        // Speed is degrees per second around the vertical axis through the origin.
+        this.transform.RotateAround(Vector3.zero, Vector3.up, speed * Time.deltaTime);
+    }
+    public void ChangeSpeed(int newSpeed)
+    {
+        speed = newSpeed;
+    }
+}
