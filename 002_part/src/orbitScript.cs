@@ -3,6 +3,7 @@ using UnityEngine;
 //Component to make an object orbit around the origin
 public partial class orbitScript : MonoBehaviour
 {
+    float speed;
     void Start()
     {
         speed = -24;
