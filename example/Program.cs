@@ -2,7 +2,9 @@
 // code, runs the frames and passes on mouse clicks and keystrokes, read as commands on standard
 // input, and prints the screen after each.
 using System;
+using System.Collections.Generic;
 using System.Globalization;
+using System.Linq;
 using System.Text;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -12,10 +14,14 @@ public static class Program
 {
     // Game time of one frame.
     const float step = 0.02f;
+    // The speed at which words fall, the part that gravity plays in Unity, in units a second.
+    const float fallSpeed = 36;
     const string commands = "Commands: click NAME, type TEXT, erase, wait SECONDS, speed N\n";
 
     // The input field's value-changed event, as it is wired in "2play".
     static Action valueChanged;
+    // The words whose colliders overlap the danger zone's trigger.
+    static HashSet<GameObject> inZone = new HashSet<GameObject>();
 
     static void Main()
     {
@@ -85,6 +91,7 @@ public static class Program
                 for (int frame = (int)Math.Round(seconds / step); frame > 0; frame--)
                 {
                     Engine.Frame(step);
+                    Physics();
                 }
                 break;
 
@@ -107,6 +114,48 @@ public static class Program
         // The frame that handles the input takes no game time; a scene asked for loads in it.
         Engine.Frame(0);
         return Screen();
+    }
+
+    // The frame's physics step: the words fall, and the trigger is told which of them stay in it
+    // and which have left it or been destroyed inside it.
+    static void Physics()
+    {
+        GameObject[] words = GameObject.FindGameObjectsWithTag("wordToType");
+        foreach (GameObject word in words)
+        {
+            word.transform.position -= new Vector3(0, fallSpeed * step, 0);
+        }
+        GameObject zone = Engine.objects.FirstOrDefault(o => o.GetComponent<Collider2D>()?.isTrigger == true);
+        if (zone == null)
+        {
+            inZone.Clear();
+            return;
+        }
+        foreach (GameObject word in inZone.Except(words).ToList())
+        {
+            inZone.Remove(word);
+            zone.SendMessage("OnTriggerExit2D", word.GetComponent<Collider2D>());
+        }
+        foreach (GameObject word in words)
+        {
+            if (Overlaps(word, zone))
+            {
+                inZone.Add(word);
+                zone.SendMessage("OnTriggerStay2D", word.GetComponent<Collider2D>());
+            }
+            else if (inZone.Remove(word))
+            {
+                zone.SendMessage("OnTriggerExit2D", word.GetComponent<Collider2D>());
+            }
+        }
+    }
+
+    static bool Overlaps(GameObject a, GameObject b)
+    {
+        Vector2 sizeA = a.GetComponent<BoxCollider2D>().size;
+        Vector2 sizeB = b.GetComponent<BoxCollider2D>().size;
+        Vector3 distance = a.transform.position - b.transform.position;
+        return Math.Abs(distance.x) < (sizeA.x + sizeB.x) / 2 && Math.Abs(distance.y) < (sizeA.y + sizeB.y) / 2;
     }
 
     // The loaded scene's name, then each object that shows something, in the order it is drawn.
@@ -182,13 +231,21 @@ public static class Program
         spawning.wordToType = word;
         spawning.myCanvas = canvas;
 
+        // Near the bottom: a word falls into it in a few seconds and takes over 8 s to pass through.
+        GameObject zone = Placed("DangerZone", new Vector3(0, -150, 0));
+        zone.AddComponent<Renderer>();
+        BoxCollider2D trigger = zone.AddComponent<BoxCollider2D>();
+        trigger.size = new Vector2(800, 300);
+        trigger.isTrigger = true;
+        zone.AddComponent<collision>();
+
         GameObject typing = new GameObject("Typing");
         typingScript typer = typing.AddComponent<typingScript>();
         typer.inputField = inputField.AddComponent<InputField>();
         typer.wpmText = wpm.AddComponent<Text>();
         typer.levelText = level.AddComponent<Text>();
         valueChanged = typer.OnValueChange;
-        return new[] { canvas, inputField, wpm, level, spawner, typing };
+        return new[] { canvas, inputField, wpm, level, spawner, zone, typing };
     }
 
     static GameObject[] Credits()

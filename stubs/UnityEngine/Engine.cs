@@ -51,9 +51,12 @@ namespace UnityEngine
             }
             Time.deltaTime = deltaTime;
             List<MonoBehaviour> behaviours = scene.SelectMany(o => o.components.OfType<MonoBehaviour>()).ToList();
-            foreach (MonoBehaviour behaviour in behaviours.Where(b => started.Add(b)))
+            foreach (MonoBehaviour behaviour in behaviours)
             {
-                behaviour.Call("Start");
+                if (started.Add(behaviour))
+                {
+                    behaviour.Call("Start");
+                }
             }
             foreach (MonoBehaviour behaviour in behaviours)
             {
