@@ -16,8 +16,7 @@ public class DangerZoneTests
 
         Program.Command("wait 1");
         Assert.Equal("4gameover", Engine.sceneName);
-        int topWpm = new[] { 0, 2, 4, 7 }[length];
-        Assert.Equal("Your top WPM was " + topWpm + " \nand you got to level 1", GameObject.Find("Score").GetComponent<Text>().text);
+        Assert.Equal("Your top WPM was " + PlayTests.wpmAtFiveSeconds[length] + " \nand you got to level 1", GameObject.Find("Score").GetComponent<Text>().text);
         Assert.StartsWith("1menu\n", Program.Command("click Home"));
     }
 

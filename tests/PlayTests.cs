@@ -23,6 +23,9 @@ public class PlayTests
         return Program.Command("type " + Newest().GetComponent<Text>().text.ToLower());
     }
 
+    // The WPM shown at 5 s for a word of 1, 2 or 3 characters: 1/12 minute, 5 characters a word.
+    internal static readonly int[] wpmAtFiveSeconds = { 0, 2, 4, 7 };
+
     static string Shown(string name)
     {
         return GameObject.Find(name).GetComponent<Text>().text;
@@ -83,9 +86,8 @@ public class PlayTests
         Program.Command("wait 1.8");
         Assert.Equal("", Shown("WPM"));
 
-        // 1, 2 or 3 characters in 1/12 minute, at 5 characters a word.
         Program.Command("wait 0.2");
-        Assert.Equal(new[] { 0, 2, 4, 7 }[length] + " WPM", Shown("WPM"));
+        Assert.Equal(wpmAtFiveSeconds[length] + " WPM", Shown("WPM"));
     }
 
     [Fact]
