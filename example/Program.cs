@@ -116,11 +116,11 @@ public static class Program
         return Screen();
     }
 
-    // The frame's physics step: the words fall, and the trigger is told which of them stay in it
-    // and which have left it or been destroyed inside it.
+    // The frame's physics step: the words (the colliders on the canvas) fall, and the trigger is
+    // told which of them stay in it and which have left it or been destroyed inside it.
     static void Physics()
     {
-        GameObject[] words = GameObject.FindGameObjectsWithTag("wordToType");
+        GameObject[] words = Engine.objects.Where(o => o.transform.parent != null && o.GetComponent<Collider2D>() != null).ToArray();
         foreach (GameObject word in words)
         {
             word.transform.position -= new Vector3(0, fallSpeed * step, 0);

@@ -722,7 +722,7 @@ public class Spawner : MonoBehaviour
         words.Add("RAIL");
         words.Add("RAIN");
         words.Add("RANK");
-        words.Add("RAGE");
+        words.Add("RANT");
         words.Add("RARE");
         words.Add("RATE");
         words.Add("READ");
@@ -768,7 +768,7 @@ public class Spawner : MonoBehaviour
         words.Add("SELF");
         words.Add("SELL");
         words.Add("SEND");
-        words.Add("TEAM");
+        words.Add("SENT");
         words.Add("SHED");
         words.Add("SHIP");
         words.Add("FART");
@@ -916,7 +916,7 @@ public class Spawner : MonoBehaviour
         words.Add("WITH");
         words.Add("WOLF");
         words.Add("WOOD");
-        words.Add("WORDS");
+        words.Add("WORD");
         words.Add("WORK");
         words.Add("WRAP");
         words.Add("YARD");
@@ -1493,7 +1493,7 @@ public class Spawner : MonoBehaviour
         words.Add("SWEET");
         words.Add("SWELL");
         words.Add("SWING");
-        words.Add("SWORDS");
+        words.Add("SWORD");
         words.Add("TABLE");
         words.Add("TASTE");
         words.Add("TEACH");

@@ -112,6 +112,8 @@ public class typingScript : MonoBehaviour
                 word.GetComponentInChildren<AudioSource>().Play();
                 //turn it invisible (so it doesnt pause the explosion, gives the illustion that it is once its being shot out)
                 word.GetComponent<CanvasRenderer>().SetAlpha(0f);
+                //untag it so it cant be matched again before it is destroyed
+                word.tag = "Untagged";
                 //destroy the word shortly after
                 Destroy(word, 1f);
 
