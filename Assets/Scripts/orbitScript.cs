@@ -1,7 +1,7 @@
 using UnityEngine;
 
 //Component to make an object orbit around the origin
-public partial class orbitScript : MonoBehaviour
+public class orbitScript : MonoBehaviour
 {
     float speed;
     void Start()
