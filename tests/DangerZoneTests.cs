@@ -16,7 +16,7 @@ public class DangerZoneTests
 
         Program.Command("wait 1");
         Assert.Equal("4gameover", Engine.sceneName);
-        Assert.Equal("Your top WPM was " + PlayTests.wpmAtFiveSeconds[length] + " \nand you got to level 1", GameObject.Find("Score").GetComponent<Text>().text);
+        Assert.Equal("Your top WPM was " + PlayTests.wpmAtFiveSeconds[length] + " \nand you got to level 1", PlayTests.Shown("Score"));
         Assert.StartsWith("1menu\n", Program.Command("click Home"));
     }
 

@@ -26,7 +26,7 @@ public class PlayTests
     // The WPM shown at 5 s for a word of 1, 2 or 3 characters: 1/12 minute, 5 characters a word.
     internal static readonly int[] wpmAtFiveSeconds = { 0, 2, 4, 7 };
 
-    static string Shown(string name)
+    internal static string Shown(string name)
     {
         return GameObject.Find(name).GetComponent<Text>().text;
     }
